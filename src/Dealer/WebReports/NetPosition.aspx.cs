@@ -46,22 +46,22 @@ public partial class NetPosition : FT.BasePage
 
                 if (objUser.UserId == "")
                 {
-                    objUser.UserId = Request.QueryString["UserID"];
+                    objUser.UserId = FT.SessionManager.GetLoggedinUser.UserId;
                 }
 
                 if (objUser.GroupId == "")
                 {
-                    objUser.GroupId = Request.QueryString["GroupId"];
+                    objUser.GroupId = FT.SessionManager.GetLoggedinUser.GroupId;
                 }
 
                 if (objUser.UserCode == "")
                 {
-                    objUser.UserCode = Request.QueryString["DealerCode"];
+                    objUser.UserCode = FT.SessionManager.GetLoggedinUser.UserCode;
                 }
 
                 if (objUser.GroupCode == "")
                 {
-                    objUser.GroupCode = Request.QueryString["GroupCode"];
+                    objUser.GroupCode = FT.SessionManager.GetLoggedinUser.GroupCode;
                 }
             }
 
