@@ -1,14 +1,13 @@
 using System;
 using System.Linq;
 using System.Web.UI;
-using System.Web.UI.WebControls;
 using FT.GenericBL;
 using FT.TradingBL;
 public partial class UserControls_NetPosition : UserControl
 {
     public bool IsMobileDevice, IsTabletDevice;
     private User objUser;
-    private string strMode;
+    private string strModeFilter;
 
     public void SetUserObject(User objUserValue)
     {
@@ -30,11 +29,11 @@ public partial class UserControls_NetPosition : UserControl
     }
     public void GetLoggedInMode()
     {
-        strMode = Convert.ToString(Session["Product"]).ToUpper() == "DIET" ? "UserCode = '" + objUser.UserCode : "GroupCode = '" + objUser.GroupCode;
+        strModeFilter = Convert.ToString(Session["Product"]).ToUpper() == "DIET" ? "UserCode = '" + objUser.UserCode : "GroupCode = '" + objUser.GroupCode;
     }
     public void SetNetPositionDetails(string strProductType, string strPosition)
     {
-        grdNetPosition.DataSource = (from dr in GenericConfigManager.GetTable("Trade").Select(strMode + "' AND Product = '" + strProductType + "'")
+        grdNetPosition.DataSource = (from dr in GenericConfigManager.GetTable("Trade").Select(strModeFilter + "' AND Product = '" + strProductType + "'")
             group Convert.ToInt32(dr["Qty"]) by dr["Symbol"].ToString() into g
             let NetQty = g.Sum()
             where strPosition == "All" || (NetQty != 0) == (strPosition == "Open")
